@@ -47,3 +47,12 @@ public enum GameState
 	WinGame = 4,
 	GameOver = 5
 }
+
+/// <summary>
+/// The ExitUI.cnMyGameStates values that Player names: 4 is the game screen, 17 the win screen.
+/// </summary>
+public enum MyGameStates
+{
+	cnGame = 4,
+	WinGame = 17
+}

@@ -1,9 +1,9 @@
 using UnityEngine;
  
 /** Please note that this is only a Demo of the API functioning. The behaviour of this demo class is not the same as a normal implementation of OfferListener and TakeoverListener. */
-class DemoOfferDelegate: Muneris.OfferListener, Muneris.MessageListener, Muneris.TakeoverListener {
+class DemoTakeoverDelegate: Muneris.OfferListener, Muneris.MessageListener, Muneris.TakeoverListener {
  
-    public DemoOfferDelegate () {}
+    public DemoTakeoverDelegate () {}
  
     // This method is called when Takeover load failed.
     public void DidFailedToLoadTakeover () {
