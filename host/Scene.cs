@@ -106,6 +106,7 @@ public static class Scene
 		sprite.scaleOffset = sprite.posOffset = true;
 		sprite.transform.position = new Vector3(100, 50, 0);
 		Wire(Add<Loading>("Loading"));
+		Wire(Add<Pauses>("Pauses"));
 
 		StandIn.Load();
 		Frame();

@@ -7,7 +7,7 @@ public class StartTests
 	[Fact]
 	public void PlayThenSetOneAndItsFirstLevelLoadTheLevelsBoard()
 	{
-		Play.Start();
+		Play.Start("firstTimePlay", 1);
 		Play.Do("press MainMenu PlayBt", "press SelectLevels SelectLevel1", "wait 0.5", "press Level1/#0 SelectLevel");
 		Assert.True(Play.Find("Loading/myAnim").active);
 		Play.Do("wait 2");

@@ -23,6 +23,17 @@ public class GameBg : MonoBehaviour
 		audio.Stop();
 	}
 
+	/// <summary>
+	/// Posted by Player when a game starts and on the next level: the background stored under
+	/// mainTextures goes on myMaterial, and the game music plays at the music volume.
+	/// </summary>
+	public virtual void SetGameBgTextures()
+	{
+		myMaterial.mainTexture = (Texture)Resources.Load("bg" + PlayerPrefs.GetInt("mainTextures"));
+		audio.volume = Setting.musicVolume;
+		audio.Play();
+	}
+
 	public virtual void Main()
 	{
 	}
