@@ -112,22 +112,22 @@ public class ChildLevelList : MonoBehaviour
 			switch(minLevelInt)
 			{
 			case 1:
-				gamePool.InitializeChildLv_1(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_1(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			case 21:
-				gamePool.InitializeChildLv_2(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_2(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			case 41:
-				gamePool.InitializeChildLv_3(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_3(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			case 81:
-				gamePool.InitializeChildLv_4(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_4(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			case 121:
-				gamePool.InitializeChildLv_5(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_5(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			case 181:
-				gamePool.InitializeChildLv_6(transform,offset,winLv,i + 1,isStartAry[i],minLevelInt + i);
+				gamePool.InitializeChildLv_6(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
 				break;
 			default:
 				break;
