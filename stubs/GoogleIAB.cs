@@ -19,6 +19,7 @@ public class GoogleSkuInfo { }
 
 public static class GoogleIAB
 {
+	/// <summary>The account's purchases, kept across starts as the store keeps them.</summary>
 	public static List<GooglePurchase> purchases = new List<GooglePurchase>();
 
 	public static void enableLogging(bool shouldEnable) { }

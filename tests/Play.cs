@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 
@@ -36,6 +37,29 @@ static class Play
 	public static void Level(int set = 1, int tile = 0)
 	{
 		Do("press MainMenu PlayBt", "press SelectLevels SelectLevel" + set, "wait 0.5", "press Level" + set + "/#" + tile + " SelectLevel", "wait 2");
+	}
+
+	/// <summary>The current level's givens (0 for empty); LevelDates.levelDateComplete holds its solution.</summary>
+	public static int[] Board() { return Get<LevelDates>("Player").GetDate(); }
+
+	/// <summary>Writes the solution's digit into each empty cell but the last skip ones.</summary>
+	public static void Solve(int skip = 0)
+	{
+		int[] board = Board();
+		int[] solution = LevelDates.levelDateComplete;
+		int left = System.Array.FindAll(board, d => d == 0).Length - skip;
+		for (int i = 0; i < 81 && left > 0; i++)
+			if (board[i] == 0) { Do("press Player SetNumber_" + solution[i], "press Player/#" + i + " ClickBt"); left--; }
+	}
+
+	/// <summary>What the game logs while the action runs.</summary>
+	public static string Log(System.Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { action(); } finally { Console.SetOut(console); }
+		return log.ToString();
 	}
 
 	public static GameObject Find(string path) { return GameObject.Find(path); }

@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Winning a level: stars, score, records and what shows after.</summary>
+public class WinTests
+{
+	[Fact]
+	public void TheLastRightDigitWinsWithStarsScoreAndTheWinPanel()
+	{
+		Play.Start("firstTimePlay", 1);
+		Play.Level();
+		Play.Solve(1);
+		Assert.False(Play.Find("PlayerUI/winAnim").active);
+		Play.Solve();
+		Assert.True(Play.Find("PlayerUI/winAnim").active);
+		Assert.Equal("Stage 1-1", Play.Get<SpriteText>("PlayerUI/levelNmaeText").Text);
+		Assert.Equal(3, PlayerPrefs.GetInt("Star1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("WinLevel"));
+		int score = PlayerPrefs.GetInt("Score1");
+		Assert.InRange(score, 1790, 1800);
+		Assert.Equal(score.ToString(), Play.Get<SpriteText>("PlayerUI/cnScoreText").Text);
+		Assert.Equal(17, ExitUI.cnMyGameStates);
+	}
+
+	[Fact]
+	public void StarsFollowTheTimeLeftAndOnlyBetterResultsAreKept()
+	{
+		Play.Start("firstTimePlay", 1);
+		Play.Level();
+		int[] stars = { 2, 1, 0 };
+		int[] waits = { 560, 960, 1360 };
+		for (int run = 0; run < 3; run++)
+		{
+			Play.Do("press UIControl RestartBtYesWin", "wait " + waits[run]);
+			Play.Solve();
+			Assert.Equal(stars[run] / 3f, Play.Get<UIProgressBar>("PlayerUI/cnStarBar").Value);
+		}
+		Assert.Equal(2, PlayerPrefs.GetInt("Star1"));
+		Assert.InRange(PlayerPrefs.GetInt("Score1"), 1230, 1240);
+		Assert.Equal(PlayerPrefs.GetInt("Score1").ToString(), Play.Get<SpriteText>("PlayerUI/highScoreText").Text);
+	}
+}
