@@ -39,4 +39,39 @@ public class WinTests
 		Assert.InRange(PlayerPrefs.GetInt("Score1"), 1230, 1240);
 		Assert.Equal(PlayerPrefs.GetInt("Score1").ToString(), Play.Get<SpriteText>("PlayerUI/highScoreText").Text);
 	}
+
+	[Fact]
+	public void AfterLevelTwoTheRatePromptShowsWhileRateIsZero()
+	{
+		Play.Start("firstTimePlay", 1, "WinLevel", 1);
+		Play.Level(1, 1);
+		Play.Solve();
+		Assert.True(Play.Find("UIControl/rateBar").active);
+		Play.Do("key escape");
+		Assert.False(Play.Find("UIControl/rateBar").active);
+		Assert.Equal(17, ExitUI.cnMyGameStates);
+		Play.Do("press UIControl RestartBtYesWin", "wait 1");
+		Play.Solve();
+		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.puzzlegame", Play.Log(() => Play.Do("press UIControl rateNow")));
+		Assert.False(Play.Find("UIControl/rateBar").active);
+		Play.Do("press UIControl RestartBtYesWin", "wait 1");
+		Play.Solve();
+		Assert.False(Play.Find("UIControl/rateBar").active);
+	}
+
+	[Fact]
+	public void AfterLevelTwentyWhileLockedThePurchaseMessageShowsAndNextDoesNotGoOn()
+	{
+		Play.Start("firstTimePlay", 1, "WinLevel", 19);
+		Play.Level(1, 19);
+		Play.Solve();
+		Assert.True(Play.Find("Purchasebtn").active);
+		Play.Do("key escape");
+		Assert.False(Play.Find("Purchasebtn").active);
+		Play.Do("press UIControl NextLevelBt");
+		Assert.True(Play.Find("Purchasebtn").active);
+		Assert.Equal(20, PlayerPrefs.GetInt("CnLevel"));
+		Play.Do("press Shops purchaseMsgBtn");
+		Assert.True(Play.Find("Shops/myAnim").active);
+	}
 }
