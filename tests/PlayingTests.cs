@@ -57,7 +57,7 @@ public class PlayingTests
 		Play.Do(tap, "press Player SetNumber_5", tap);
 		Assert.Equal("", Play.Cell(e));
 		Assert.Equal("35", Play.Get<SpriteText>("Player/#" + e + "/pencilText").Text);
-		Play.Do("press Player SetMySketchpadStatePencil", tap);
+		Play.Do("press Player SetMySketchpadStatePencil", "press Player SetNumber_9", tap);
 		Assert.True(Play.Find("PlayerUI/sketchpadOjb/tool1").active);
 		Assert.Equal("", Play.Get<SpriteText>("Player/#" + e + "/pencilText").Text);
 		Play.Do("press Player SetMySketchpadStateEraser", tap);

@@ -10,6 +10,9 @@ public class WinTests
 		Play.Start("firstTimePlay", 1);
 		Play.Level();
 		Play.Solve(1);
+		int last = System.Array.LastIndexOf(Play.Board(), 0);
+		int wrong = LevelDates.levelDateComplete[last] % 9 + 1;
+		Play.Do("press Player SetNumber_" + wrong, "press Player/#" + last + " ClickBt");
 		Assert.False(Play.Find("PlayerUI/winAnim").active);
 		Play.Solve();
 		Assert.True(Play.Find("PlayerUI/winAnim").active);
@@ -73,5 +76,17 @@ public class WinTests
 		Assert.Equal(20, PlayerPrefs.GetInt("CnLevel"));
 		Play.Do("press Shops purchaseMsgBtn");
 		Assert.True(Play.Find("Shops/myAnim").active);
+	}
+
+	[Fact]
+	public void TheLastLevelIsStageSixSixtyAndNextGoesNoFurther()
+	{
+		Play.Start("firstTimePlay", 1, "UnlockNow", 1, "WinLevel", 239);
+		Play.Level(6, 59);
+		Play.Solve();
+		Assert.Equal("Stage 6-60", Play.Get<SpriteText>("PlayerUI/levelNmaeText").Text);
+		Assert.Equal(1, PlayerPrefs.GetInt("AchievmentsState13"));
+		Play.Do("press UIControl NextLevelBt");
+		Assert.Equal(240, PlayerPrefs.GetInt("CnLevel"));
 	}
 }
