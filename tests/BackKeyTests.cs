@@ -15,6 +15,11 @@ public class BackKeyTests
 		Play.Do("key space");
 		Assert.Equal(-600, Play.Find("ExitUI").transform.position.x);
 		Assert.Equal(0, ExitUI.cnMyGameStates);
+		Play.Do("press Pauses MenuShowPauses");
+		Assert.True(Play.Find("Pauses/helpPanel").active);
+		Play.Do("key escape");
+		Assert.False(Play.Find("Pauses/helpPanel").active);
+		Assert.Equal(0, ExitUI.cnMyGameStates);
 		Play.Do("key escape", "press ExitUI NoBt");
 		Assert.Equal(-600, Play.Find("ExitUI").transform.position.x);
 		Assert.False(Play.Get<Renderer>("Alpha").enabled);

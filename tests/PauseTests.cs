@@ -52,6 +52,11 @@ public class PauseTests
 		Assert.False(Play.Find("Setting/mypan").active);
 		Assert.True(Play.Find("Pauses/pausePanel").active);
 		Assert.Equal(8, ExitUI.cnMyGameStates);
+		Play.Do("press Setting InGameShowSetting", "key escape");
+		Assert.False(Play.Find("Setting/mypan").active);
+		Assert.False(Play.Find("Pauses/pausePanel").active);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(4, ExitUI.cnMyGameStates);
 	}
 
 	[Fact]

@@ -16,6 +16,8 @@ public class StartTests
 		int[] givens = Play.Get<LevelDates>("Player").GetDate();
 		for (int i = 0; i < 81; i++) Assert.Equal(givens[i] == 0 ? "" : givens[i].ToString(), Play.Cell(i));
 		Assert.Equal(4, ExitUI.cnMyGameStates);
+		Play.Do("wait 3");
+		Assert.InRange(Play.Get<UIProgressBar>("PlayerUI/timBar").Value, 1796 / 1800f, 1798 / 1800f);
 	}
 
 	[Fact]
