@@ -163,6 +163,7 @@ public static class Scene
 		{
 		case "press": Press(w[1], w[2], w.Length > 3 ? w[3] : null); break;
 		case "key": StandIn.keysDown.Add(w[1]); break;
+		case "slide": Slide(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
 		case "swipe": Swipe(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
 		case "wait": for (float t = float.Parse(w[1], CultureInfo.InvariantCulture); t > FrameTime / 2; t -= FrameTime) Frame(); break;
 		case "show": GameObject go = GameObject.Find(w[1]); if (go) Show(go.transform, ""); else Console.WriteLine("no object " + w[1]); break;
@@ -182,6 +183,15 @@ public static class Scene
 		else if (button && !button.controlIsEnabled) Console.WriteLine(path + " is disabled");
 		else if (arg == null) go.SendMessage(method);
 		else go.SendMessage(method, int.TryParse(arg, out number) ? (object)number : arg);
+	}
+
+	/// <summary>A finger leaves the UISlider at path at value (0 to 1).</summary>
+	static void Slide(string path, float value)
+	{
+		GameObject go = GameObject.Find(path);
+		UISlider slider = go ? go.GetComponent<UISlider>() : null;
+		if (slider) slider.Value = Math.Clamp(value, 0f, 1f);
+		else Console.WriteLine("no slider " + path);
 	}
 
 	/// <summary>A finger goes down mid-screen, moves dx pixels over four frames and lifts.</summary>
@@ -207,10 +217,14 @@ public static class Scene
 		UIRadioBtn button = go.GetComponent<UIRadioBtn>();
 		UIProgressBar bar = go.GetComponent<UIProgressBar>();
 		UISlider slider = go.GetComponent<UISlider>();
+		AudioSource sound = go.GetComponent<AudioSource>();
+		Renderer renderer = go.GetComponent<Renderer>();
 		if (text) line += " text \"" + text.Text + "\"";
 		if (button) line += " button \"" + button.Text + "\"" + (button.Value ? " selected" : "") + (button.controlIsEnabled ? "" : " disabled");
 		if (bar) line += " value " + bar.Value;
 		if (slider) line += " value " + slider.Value;
+		if (sound) line += " sound " + (sound.isPlaying ? "playing" : "stopped") + " volume " + sound.volume;
+		if (renderer && !renderer.enabled) line += " hidden";
 		Console.WriteLine(line);
 		foreach (Transform child in t) Show(child, indent + "  ");
 	}

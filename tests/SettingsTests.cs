@@ -10,9 +10,7 @@ public class SettingsTests
 		Play.Start();
 		Play.Do("press Setting ShowSetting");
 		Assert.True(Play.Find("Setting/mypan").active);
-		Play.Get<UISlider>("Setting/effectsVolumeslider").Value = 0.3f;
-		Play.Get<UISlider>("Setting/musicVolumeslider").Value = 0.2f;
-		Play.Do("press Setting SetEffectsVolume", "press Setting SetMusicVolume", "key escape");
+		Play.Do("slide Setting/effectsVolumeslider 0.3", "slide Setting/musicVolumeslider 0.2", "press Setting SetEffectsVolume", "press Setting SetMusicVolume", "key escape");
 		Assert.False(Play.Find("Setting/mypan").active);
 		Assert.Equal(0, ExitUI.cnMyGameStates);
 		Assert.Equal(0.3f, Setting.effectsVolume);
