@@ -949,7 +949,7 @@ public class Player : MonoBehaviour
 			{
 				if(addArray)
 				{
-					aylly[key] = xId;
+					aylly[key - lastClickLenth] = xId;
 					
 					lastNumberArray[key] = numberArray[xId];
 					
