@@ -30,7 +30,7 @@ public class LevelListTests
 	[Fact]
 	public void TilesOpenUpToTheLevelAfterTheLastWonAndShowTheirStars()
 	{
-		Play.Start("WinLevel", 2, "Star1", 2, "Star2", 1);
+		Play.Start("firstTimePlay", 1, "WinLevel", 2, "Star1", 2, "Star2", 1);
 		Play.Do("press MainMenu PlayBt", "press SelectLevels SelectLevel1", "wait 0.5");
 		float[] stars = { 0.65f, 0.33f, 0 };
 		for (int tile = 0; tile < 3; tile++)
@@ -42,6 +42,11 @@ public class LevelListTests
 		Assert.False(Play.Find("Level1/#3/myUIProgressBar").active);
 		Play.Do("press Level1/#3 SelectLevel");
 		Assert.Equal(0, PlayerPrefs.GetInt("CnLevel"));
+		Play.Do("press Level1/#2 SelectLevel", "wait 2");
+		Play.Solve();
+		Play.Do("press UIControl BackMenu");
+		Assert.True(Play.Get<UIRadioBtn>("Level1/#3").controlIsEnabled);
+		Assert.True(Play.Find("Level1/#3/myUIProgressBar").active);
 	}
 
 	[Fact]
