@@ -69,7 +69,7 @@ public class Player : MonoBehaviour
 
 			if(myGameState == GameState.Progress)
 			{
-				if(times >= 0)
+				if(times > 0)
 				{
 					times -= 1;
 
@@ -1538,6 +1538,8 @@ public class Player : MonoBehaviour
 			{
 				if(audio_award != null)
 				{
+					audio.clip = audio_award;
+
 					audio.volume = Setting.effectsVolume;
 					
 					audio.Play();
@@ -1559,7 +1561,7 @@ public class Player : MonoBehaviour
 
 		cnStarBar.Value = isValue;
 		
-		lastStarBar.Value = isValue;
+		lastStarBar.Value = lastStar/3.0f;
 		
 
 		winAnim.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);

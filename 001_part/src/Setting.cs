@@ -36,6 +36,9 @@ public class Setting : MonoBehaviour
             PlayerPrefs.SetFloat("EffectsVolume", 0.8f);
             PlayerPrefs.SetFloat("MusicVolume", 0.5f);
             PlayerPrefs.SetInt("mainTextures", 0);
+            Setting.effectsVolume = 0.8f;
+            this.effectsVolumeslider.defaultValue = Setting.effectsVolume;
+            this.musicVolumeslider.defaultValue = Setting.musicVolume;
         }
         else
         {
