@@ -40,6 +40,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Lerp(float a, float b, float t) { t = Math.Max(0, Math.Min(1, t)); return a + (b - a) * t; }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public static class Time

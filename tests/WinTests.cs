@@ -28,7 +28,7 @@ public class WinTests
 	[Fact]
 	public void StarsFollowTheTimeLeftAndOnlyBetterResultsAreKept()
 	{
-		Play.Start("firstTimePlay", 1);
+		Play.Start("firstTimePlay", 1, "WinLevel", 5);
 		Play.Level();
 		int[] stars = { 2, 1, 0 };
 		int[] waits = { 560, 960, 1360 };
@@ -39,6 +39,7 @@ public class WinTests
 			Assert.Equal(stars[run] / 3f, Play.Get<UIProgressBar>("PlayerUI/cnStarBar").Value);
 		}
 		Assert.Equal(2, PlayerPrefs.GetInt("Star1"));
+		Assert.Equal(5, PlayerPrefs.GetInt("WinLevel"));
 		Assert.InRange(PlayerPrefs.GetInt("Score1"), 1230, 1240);
 		Assert.Equal(PlayerPrefs.GetInt("Score1").ToString(), Play.Get<SpriteText>("PlayerUI/highScoreText").Text);
 	}

@@ -685,7 +685,8 @@ public class Player : MonoBehaviour
 
 		//将数据写会数据库中
 
-		PlayerPrefs.SetInt("WinLevel",cnLevel);
+		// A replay of an earlier level keeps the furthest level won.
+		PlayerPrefs.SetInt("WinLevel",Mathf.Max(cnLevel,PlayerPrefs.GetInt("WinLevel")));
 
 		int newStar;
 
