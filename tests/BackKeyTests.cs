@@ -64,7 +64,7 @@ public class BackKeyTests
 	}
 
 	[Fact]
-	public void ComingBackOnTheSecondToFourthDayCompletesItsActionAndQuittingStoresTheDate()
+	public void ComingBackOnTheSecondToFourthDayCountedFromTheFirstCompletesItsAction()
 	{
 		string[] actions = { "played2ndday", "played3rdday", "played4thday" };
 		for (int days = 1; days <= 3; days++)
@@ -73,6 +73,8 @@ public class BackKeyTests
 			string log = Play.Log(() => Play.Start("lastDate", lastDate));
 			for (int i = 0; i < 3; i++) Assert.Equal(i == days - 1, log.Contains(actions[i]));
 		}
+		Assert.Contains("played4thday", Play.Log(Play.Restart));
+		Play.Start();
 		Play.Restart();
 		Assert.InRange(DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("lastDate"))), TimeSpan.Zero, TimeSpan.FromMinutes(1));
 	}

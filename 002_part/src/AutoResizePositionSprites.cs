@@ -30,7 +30,7 @@ public class AutoResizePositionSprites : MonoBehaviour {
 		this.sizeY = this.transform.localScale.y;
 		// update the new position and sizes
 		if(posOffset == true){
-			this.transform.position = new Vector2(this.positionX * RatioX, this.positionY * RatioY);
+			this.transform.position = new Vector3(this.positionX * RatioX, this.positionY * RatioY, this.transform.position.z);
 		}
 		if(scaleOffset == true){
 			this.transform.localScale = new Vector3(this.sizeX * RatioX, this.sizeY * RatioY,1 );

@@ -44,6 +44,9 @@ public class Tapjoy : MonoBehaviour {
 	{
 		GoogleIAB.unbindService();
 		
+		// Only the first day played is kept, so the 2nd, 3rd and 4th days count from it.
+		if(PlayerPrefs.GetString("lastDate").Length > 0) return;
+		
 		PlayerPrefs.SetString("lastDate",System.DateTime.Now.ToBinary().ToString());
 		print("Saving this date to prefs: " + System.DateTime.Now);
 	}
