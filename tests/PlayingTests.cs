@@ -42,10 +42,11 @@ public class PlayingTests
 		int[] board = StartLevel();
 		Func<int, int[]> seen = x => Enumerable.Range(0, 81).Where(i => i != x && board[i] == 0 && (i / 9 == x / 9 || i % 9 == x % 9)).ToArray();
 		int e = Enumerable.Range(0, 81).Where(i => board[i] == 0).OrderBy(i => -seen(i).Length).First();
-		Assert.True(seen(e).Length > 8);
+		int[] cells = seen(e).Append(e).ToArray();
+		Assert.True(cells.Length > 9);
 		Play.Do("press Player SetNumber_1");
-		foreach (int i in seen(e).Append(e)) Play.Do("press Player/#" + i + " ClickBt");
-		Assert.All(seen(e).Append(e), i => Assert.True(Framed(i)));
+		foreach (int i in cells) Play.Do("press Player/#" + i + " ClickBt");
+		Assert.All(cells, i => Assert.True(Framed(i)));
 	}
 
 	[Fact]
