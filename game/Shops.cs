@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class DemoOfferDelegate : Muneris.OfferListener
@@ -36,31 +33,28 @@ public class DemoOfferDelegate : Muneris.OfferListener
 
     public virtual void OnMessagesReceived(Muneris.Message[] messages)
     {
-        if (((Array)messages).Length == 0) Debug.Log("No messages..."); else
+        if (messages.Length == 0) Debug.Log("No messages..."); else
         {
-            int i = -1;
-            Muneris.Message[] messages3 = messages;
-            int length = ((Array)messages3).Length;
-            while (++i < length)
+            for (int i = 0; i < messages.Length; i++)
             {
                 if (this.isDebugMode)
                 {
-                    Muneris.DisplayAlert(messages[i].GetSubject(), RuntimeServices.op_Addition("Credits received: ", messages[i].GetCredits()), null, new string[] {
+                    Muneris.DisplayAlert(messages[i].GetSubject(), "Credits received: " + messages[i].GetCredits(), null, new string[] {
                         "Okay"});
-                    Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Credits received: ", messages[i].GetCredits()), ", Reason: "), messages[i].GetSubject()));
+                    Debug.Log("Credits received: " + messages[i].GetCredits() + ", Reason: " + messages[i].GetSubject());
                 }
                 else
                 {
                     Muneris.LogEventParams("POINTS_ADDED", new object[] {
                          "Points",
                         messages[i].GetCredits()});
-                    Muneris.DisplayAlert("Welratra Sudoku", RuntimeServices.op_Addition(RuntimeServices.op_Addition("You have received ", messages[i].GetCredits()), " Welratra points. Enjoy!"), null, new string[] {
+                    Muneris.DisplayAlert("Welratra Sudoku", "You have received " + messages[i].GetCredits() + " Welratra points. Enjoy!", null, new string[] {
                         "Okay"});
-                    Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You have received ", messages[i].GetCredits()), " Welratra points."));
+                    Debug.Log("You have received " + messages[i].GetCredits() + " Welratra points.");
                 }
-                Shops.points = (int)(Shops.points + messages[i].GetCredits());
+                Shops.points = Shops.points + messages[i].GetCredits();
                 PlayerPrefs.SetInt("Points", Shops.points);
-                Shops.pointsText.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Shops.points.ToString(), " / "), "200");
+                Shops.pointsText.Text = Shops.points.ToString() + " / 200";
                 if (Shops.points >= 200)
                 {
                     Shops.unlockNowObj.active = true;
@@ -138,12 +132,9 @@ public class Shops : MonoBehaviour
                 this.shopBt2.active = false;
                 this.gameObject.active = false;
                 this.shopLog.active = false;
-                int i = -1;
-                GameObject[] stars = this.stars;
-                int length = ((Array)stars).Length;
-                while (++i < length)
+                foreach (GameObject star in this.stars)
                 {
-                    stars[i].active = false;
+                    star.active = false;
                 }
             }
         }
@@ -165,7 +156,7 @@ public class Shops : MonoBehaviour
     {
         this.myAnim.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
         Shops.points = PlayerPrefs.GetInt("Points");
-        this.tapPointsText.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Shops.points.ToString(), " / "), "200");
+        this.tapPointsText.Text = Shops.points.ToString() + " / 200";
         if (Shops.points >= 200)
         {
             this.btUnlockNow.active = true;
@@ -212,25 +203,16 @@ public class Shops : MonoBehaviour
     {
         Muneris.CloseAds();
         this.gameObject.active = false;
-        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
-        while (enumerator.MoveNext())
+        foreach (Transform child in this.transform)
         {
-            object o = enumerator.Current;
-            if (!(o is Transform))
-            o = RuntimeServices.Coerce(o, typeof(Transform));
-            Transform transform = (Transform)o;
-            transform.gameObject.active = false;
-            UnityRuntimeServices.Update(enumerator, transform);
+            child.gameObject.active = false;
         }
         this.shopBt1.active = false;
         this.shopBt2.active = false;
         this.shopLog.active = false;
-        int i = -1;
-        GameObject[] stars = this.stars;
-        int length = ((Array)stars).Length;
-        while (++i < length)
+        foreach (GameObject star in this.stars)
         {
-            stars[i].active = false;
+            star.active = false;
         }
     }
 
