@@ -49,7 +49,7 @@ public enum GameState
 }
 
 /// <summary>
-/// The ExitUI.cnMyGameStates values that Player names: 4 is the game screen, 17 the win screen.
+/// The ExitUI.cnMyGameStates values that have a name: 4 is the game screen, 17 the win screen.
 /// </summary>
 public enum MyGameStates
 {

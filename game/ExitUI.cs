@@ -25,9 +25,8 @@ public class ExitUI : MonoBehaviour
 		case 0://主菜单退出提示
 			cnMyGameStates = 13;
 			NotificationCenter.DefaultCenter().PostNotification(this,"ShowAlpha");
-			int c =0;
 			Vector3 v3 = transform.position;
-			v3.x = c;
+			v3.x = 0;
 			transform.position = v3;
 			break;
 		case 1://二级菜单退出
@@ -46,7 +45,7 @@ public class ExitUI : MonoBehaviour
 			NotificationCenter.DefaultCenter().PostNotification(this,"BackAchievments");
 			break;
 		
-		case 4://游戏中退出相应
+		case (int)MyGameStates.cnGame://游戏中退出相应
 			// In game, back opens the back menu only once loading has finished.
 			if(Loading.start == false)
 			{
@@ -94,13 +93,12 @@ public class ExitUI : MonoBehaviour
 		// 12 and 20 sit over the game, so closing them returns to 4.
 		case 12:
 			NotificationCenter.DefaultCenter().PostNotification(this, "PauseBackPage");
-			cnMyGameStates = 4;
+			cnMyGameStates = (int)MyGameStates.cnGame;
 			break;
 		// 13 closes the exit prompt exactly as NoBt does; the two must stay in step.
 		case 13:
-			int cnn = - 600;
 			Vector3 v31 = transform.position;
-			v31.x = cnn;
+			v31.x = -600;
 			transform.position = v31;
 			NotificationCenter.DefaultCenter().PostNotification(this,"HideAlpha");
 			cnMyGameStates = 0;
@@ -119,20 +117,20 @@ public class ExitUI : MonoBehaviour
 			cnMyGameStates = 1;
 			break;
 		// The state stays 17 here.
-		case 17:
+		case (int)MyGameStates.WinGame:
 			NotificationCenter.DefaultCenter().PostNotification(this,"HideGames");
 			break;
 		case 18:
 			NotificationCenter.DefaultCenter().PostNotification(this,"remindMeLater");
-			cnMyGameStates = 17;
+			cnMyGameStates = (int)MyGameStates.WinGame;
 			break;
 		case 19:
 			Shops.purchaseMsg.active = false;
-			cnMyGameStates = 17;
+			cnMyGameStates = (int)MyGameStates.WinGame;
 			break;
 		case 20:
 			NotificationCenter.DefaultCenter().PostNotification(this,"okWarning");
-			cnMyGameStates = 4;
+			cnMyGameStates = (int)MyGameStates.cnGame;
 			break;
 		}
 	}
@@ -147,9 +145,8 @@ public class ExitUI : MonoBehaviour
 	/// </summary>
 	public virtual void NoBt()
 	{
-		int c = -600;
 		Vector3 v3 = transform.position;
-		v3.x = c;
+		v3.x = -600;
 		transform.position = v3;
 		NotificationCenter.DefaultCenter().PostNotification(this,"HideAlpha");
 		cnMyGameStates = 0;

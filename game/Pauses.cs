@@ -67,7 +67,7 @@ public class Pauses : MonoBehaviour
 		if(inGame)
 		{
 			Time.timeScale = 1;
-			ExitUI.cnMyGameStates = 4;
+			ExitUI.cnMyGameStates = (int)MyGameStates.cnGame;
 		}
 		else
 		{
@@ -79,6 +79,6 @@ public class Pauses : MonoBehaviour
 	{
 		pausePanel.StartTransition(UIPanelManager.SHOW_MODE.HIDE_IMMEDIATELY);
 		NotificationCenter.DefaultCenter().PostNotification(this, "HideAlpha");
-		ExitUI.cnMyGameStates = 4;
+		ExitUI.cnMyGameStates = (int)MyGameStates.cnGame;
 	}
 }

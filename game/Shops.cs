@@ -171,7 +171,7 @@ public class Shops : MonoBehaviour
         var unlocked = PlayerPrefs.GetInt("UnlockNow");
         if (unlocked == 0) Muneris.CloseAds();
         NotificationCenter.DefaultCenter().PostNotification(this, "PlayMenu_buttons");
-        if (ExitUI.cnMyGameStates == 0) ExitUI.cnMyGameStates = 5; else if (ExitUI.cnMyGameStates == 1) ExitUI.cnMyGameStates = 16; else if (ExitUI.cnMyGameStates == 17) ExitUI.cnMyGameStates = 18;
+        if (ExitUI.cnMyGameStates == 0) ExitUI.cnMyGameStates = 5; else if (ExitUI.cnMyGameStates == 1) ExitUI.cnMyGameStates = 16; else if (ExitUI.cnMyGameStates == (int)MyGameStates.WinGame) ExitUI.cnMyGameStates = 18;
     }
 
     public virtual void BackShop()

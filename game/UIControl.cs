@@ -62,7 +62,7 @@ public virtual void RestartBtNo () {
         restartBar.StartTransition(UIPanelManager.SHOW_MODE.HIDE_IMMEDIATELY);
         NotificationCenter.DefaultCenter().PostNotification (this, "HideAlpha");
         NotificationCenter.DefaultCenter().PostNotification (this, "PlayMenu_buttons");
-        ExitUI.cnMyGameStates=4;
+        ExitUI.cnMyGameStates=(int)MyGameStates.cnGame;
 }
 public virtual void BackMenu () {
         // HideGames already posts RedisplayLv, so this post sends it a second time and its
@@ -108,7 +108,7 @@ public virtual void Continue () {
 }
 public virtual void ShowMyGame () {
         myAnim.StartTransition(UIPanelManager.SHOW_MODE.SHOW);
-        ExitUI.cnMyGameStates=4;
+        ExitUI.cnMyGameStates=(int)MyGameStates.cnGame;
         // Music on this object is stopped while the game panel is up and restarted in HideGames.
         if(audio)
         {
@@ -123,7 +123,7 @@ public virtual void ShowBackMenuBar () {
 public virtual void HiedBackMenuNo () {
         NotificationCenter.DefaultCenter().PostNotification (this, "HideAlpha");
         backMenuBar.StartTransition(UIPanelManager.SHOW_MODE.HIDE_IMMEDIATELY); 
-        ExitUI.cnMyGameStates=4;
+        ExitUI.cnMyGameStates=(int)MyGameStates.cnGame;
 }
 /// <summary>
 /// Returns to the level list: restores menu music at the saved volume, hides the back menu, fade
