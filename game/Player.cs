@@ -25,7 +25,7 @@ public class Player : MonoBehaviour
 
 	private bool lastClick = false;
 
-	private int lastClickLenth = 0;
+	private int lastClickLength = 0;
 
 	private	int[] levelDate;//当前关卡的数字
 
@@ -123,7 +123,7 @@ public class Player : MonoBehaviour
 		// givens and which belong to the player.
 		GetLevelDate();
 
-		lastClickLenth = 0;
+		lastClickLength = 0;
 
 		playerArrayLength = 0;
 
@@ -199,7 +199,7 @@ public class Player : MonoBehaviour
 		
 		GetLevelDate();
 		
-		lastClickLenth = 0;
+		lastClickLength = 0;
 		
 		playerArrayLength = 0;
 		
@@ -251,7 +251,7 @@ public class Player : MonoBehaviour
 					int cnLevel = PlayerPrefs.GetInt("CnLevel");
 
 					int stage = 0;
-					int m_level = 0;
+					int stageLevel = 0;
 
 					pressTime++;
 
@@ -260,30 +260,30 @@ public class Player : MonoBehaviour
 					// 40, 60 and 60 levels.
 					if(cnLevel > 0 && cnLevel <= 20)
 					{
-						stage = 1; m_level = cnLevel;
+						stage = 1; stageLevel = cnLevel;
 					}
 					else if(cnLevel > 20 && cnLevel <= 40)
 					{
-						stage = 2; m_level = cnLevel - 20;
+						stage = 2; stageLevel = cnLevel - 20;
 					}
 					else if(cnLevel > 40 && cnLevel <= 80)
 					{
-						stage = 3; m_level = cnLevel - 40;
+						stage = 3; stageLevel = cnLevel - 40;
 					}
 					else if(cnLevel > 80 && cnLevel <= 120)
 					{
-						stage = 4; m_level = cnLevel - 80;
+						stage = 4; stageLevel = cnLevel - 80;
 					}
 					else if(cnLevel > 120 && cnLevel <= 180)
 					{
-						stage = 5; m_level = cnLevel - 120;
+						stage = 5; stageLevel = cnLevel - 120;
 					}
 					else if(cnLevel > 180 && cnLevel <= 240)
 					{
-						stage = 6; m_level = cnLevel - 180;
+						stage = 6; stageLevel = cnLevel - 180;
 					}
 
-					Muneris.LogEventParams("BTN_HINT", new object[] { "Stage" , stage, "Level", m_level, "Time", pressTime});
+					Muneris.LogEventParams("BTN_HINT", new object[] { "Stage" , stage, "Level", stageLevel, "Time", pressTime});
 
 					tipsNum--;
 
@@ -297,17 +297,17 @@ public class Player : MonoBehaviour
 						{
 							mySketchpadState = SketchpadState.Pen; //将画笔状态设为画画的状态
 
-							int numB = LevelDates.levelDateComplete[i];   //即将设为帮助的数字
+							int digit = LevelDates.levelDateComplete[i];   //即将设为帮助的数字
 
-							myNumbersState = (NumbersState)numB;   //选择的数字为将要设的为帮助的数字
+							myNumbersState = (NumbersState)digit;   //选择的数字为将要设的为帮助的数字
 
 
 							// Solution digits run 1..9, so digit n is button n-1; the button is
 							// pressed and the marker moved as if the player had picked it, then
 							// the cell is clicked in Pen mode.
-							numberBts[numB-1].OnInput(ref pointer); //模拟点击相应的按钮
+							numberBts[digit-1].OnInput(ref pointer); //模拟点击相应的按钮
 
-							float btPosX = numberBts[numB-1].transform.position.x;
+							float btPosX = numberBts[digit-1].transform.position.x;
 							
 							Vector3 pos = yellK.position;
 							
@@ -385,7 +385,7 @@ public class Player : MonoBehaviour
 
 	public PackedSprite border;
 
-	private bool mopubInt;
+	private bool bannerLoaded;
 
 	public IEnumerator ShowMyGame()
 	{
@@ -418,9 +418,9 @@ public class Player : MonoBehaviour
 		// once UnlockNow is set.
 		if(unlockNow == 0)			//显示小广告
 		{
-			if(!mopubInt)
+			if(!bannerLoaded)
 			{
-				mopubInt = true;
+				bannerLoaded = true;
 
 				Muneris.LoadAds("banner" , new DemoAdsDelegate() , Muneris.AdAlignment.Bottom);
 			}
@@ -479,13 +479,13 @@ public class Player : MonoBehaviour
 
 		for(var i=0; i<81; i++)
 		{
-			Vector3 veVector = Vector3.zero;
+			Vector3 position = Vector3.zero;
 
 			// Cells are laid out row by row; e.g. cell 10 (row 1, column 1) lands at x = -244 + 60
 			// = -184, y = 246 - 63 = 183.
-			veVector.x = (startPos.x + (i % col) * xOffset);
+			position.x = (startPos.x + (i % col) * xOffset);
 
-			veVector.y = startPos.y - (i / col) * yOffset;
+			position.y = startPos.y - (i / col) * yOffset;
 
 			int lid = levelDate[i];   //生成的每个按钮对应的数字
 
@@ -502,10 +502,8 @@ public class Player : MonoBehaviour
 				playerArrayLength++; 								//可以无限改变的按钮的个数
 			}
 
-			gamePool.InitializeNumberBt(transform,veVector,lid,i,isNeedLight); //初始化每个按钮
+			gamePool.InitializeNumberBt(transform,position,lid,i,isNeedLight); //初始化每个按钮
 		}
-
-		int cnChildCount = transform.childCount;
 
 		int j=0;
 		// numberArray is filled in child order, so it is assumed the pool adds the buttons as
@@ -513,11 +511,7 @@ public class Player : MonoBehaviour
 		// would not match cell i.
 		foreach(Transform tr in transform)
 		{
-			MyNumber myNumber = null;
-
-			myNumber = (MyNumber)tr.GetComponent(typeof(MyNumber));
-
-			numberArray[j] = myNumber;
+			numberArray[j] = (MyNumber)tr.GetComponent(typeof(MyNumber));
 
 			j++;
 		}
@@ -594,7 +588,7 @@ public class Player : MonoBehaviour
 
 		if(myDefault)					//点击之前是一个默认的数字
 		{
-			ClickDeafultBt(btId);
+			ClickDefaultBt(btId);
 		}
 		else							//画画面四种状态的时候点击这个空格
 		{
@@ -768,7 +762,7 @@ public class Player : MonoBehaviour
 	/// Highlights every cell holding the same digit as the clicked given cell, including itself,
 	/// and records them so HideFrame can clear them later.
 	/// </summary>
-	public void ClickDeafultBt(int btId)
+	public void ClickDefaultBt(int btId)
 	{
 		if(!lastClick)
 		{
@@ -779,38 +773,34 @@ public class Player : MonoBehaviour
 			HideFrame();
 		}
 		
-		bool isCount  = false;
+		int digit = levelDate[btId];
 		
-		int rightId_1 = levelDate[btId];
-		
-		int keY=0;
+		int key=0;
 		
 		for(int k=0; k<81; k++)
 		{
-			int rightId_2 = levelDate[k];
-			if(rightId_1 == rightId_2)
+			int cellDigit = levelDate[k];
+			if(digit == cellDigit)
 			{
 				numberArray[k].SetFrameColor(2);
 				
-				isCount = true;
-
-				lastNumberArray[keY] = numberArray[k];
+				lastNumberArray[key] = numberArray[k];
 				
-				keY++;
+				key++;
 			}
 		}
 		
-		lastClickLenth = keY;
+		lastClickLength = key;
 	}
 
 
 	//隐藏前一排数字的方框
 	public void HideFrame()
 	{
-		// lastClickLenth counts the cells highlighted last time; 0 means nothing needs clearing.
-		if(lastClickLenth == 0) return;
+		// lastClickLength counts the cells highlighted last time; 0 means nothing needs clearing.
+		if(lastClickLength == 0) return;
 		
-		int length = lastClickLenth;
+		int length = lastClickLength;
 		
 		for(int i=0; i<length; i++)
 		{
@@ -828,21 +818,21 @@ public class Player : MonoBehaviour
 	{
 		//检查当前按钮的行与列，以及当前按钮所在的区域
 
-		int lastClickLenth = CheckRowId(btId , true);//横向
-		int lastClickLenth1 = CheckColId(btId , lastClickLenth , true);//纵向
-		int lastClickLenth2 = CheckNineAreaId(btId , lastClickLenth1 , true);	//当前方阵
+		int lastClickLength = CheckRowId(btId , true);//横向
+		int lastClickLength1 = CheckColId(btId , lastClickLength , true);//纵向
+		int lastClickLength2 = CheckNineAreaId(btId , lastClickLength1 , true);	//当前方阵
 
 		//============================================
 		
-		this.lastClickLenth = lastClickLenth2;
+		this.lastClickLength = lastClickLength2;
 		
-		if(lastClickLenth2 >0)
+		if(lastClickLength2 >0)
 		{
-			lastNumberArray[this.lastClickLenth] = numberArray[btId];
+			lastNumberArray[this.lastClickLength] = numberArray[btId];
 			
-			lastNumberArray[this.lastClickLenth].SetFrameColor(1);
+			lastNumberArray[this.lastClickLength].SetFrameColor(1);
 			
-			this.lastClickLenth ++;
+			this.lastClickLength ++;
 			
 		}
 	}
@@ -852,27 +842,23 @@ public class Player : MonoBehaviour
 	{
 		// Returns how many other cells in the row hold the same digit. With addArray false it only
 		// counts and highlights nothing, which is how CheckWinGame uses it.
-		int[] aylly = new int[8];   //最多除去当前按钮，只有八个按钮可以和当前的btId相等
-
-		int yOne = btId / 9;  //行的ID
+		int rowId = btId / 9;  //行的ID
 		
-		int xId = yOne * 9;		//获得要检查的起始列
+		int xId = rowId * 9;		//获得要检查的起始列
 		
 		int key = 0;
 
-		int rightId_1 = levelDate[btId];  //当前位置上的数字
+		int digit = levelDate[btId];  //当前位置上的数字
 		
 		for(int i=0; i<9; i++)
 		{
-			int rightId_2 = levelDate[xId];
+			int cellDigit = levelDate[xId];
 			
-			if(rightId_2 == rightId_1 && xId != btId)
+			if(cellDigit == digit && xId != btId)
 			{
 
 				if(addArray)
 				{
-
-					aylly[key] = xId;
 
 					lastNumberArray[key] = numberArray[xId];
 					
@@ -886,7 +872,7 @@ public class Player : MonoBehaviour
 
 		//======================================
 
-		bool isWrong = true;
+		bool isComplete = true;
 
 
 		// This achievement is checked only when there is no row conflict; the row counts as
@@ -901,12 +887,12 @@ public class Player : MonoBehaviour
 			{
 				if(levelDate[xId + i] == 0)
 				{
-					isWrong = false;
+					isComplete = false;
 					break;
 				}
 			}
 
-			if(isWrong)
+			if(isComplete)
 			{
 				Debug.Log("第二个成就完成");
 
@@ -926,32 +912,26 @@ public class Player : MonoBehaviour
 	}
 
 	//检查第btId按钮所在的列，所有与第btId按钮号码相同的按钮
-	public int CheckColId(int btId ,int lastClickLenth, bool addArray)
+	public int CheckColId(int btId ,int lastClickLength, bool addArray)
 	{
-		int yOne = btId / 9;  //行的ID
+		int colId = btId % 9;  //角标
 
-		int xOne = btId % 9;  //角标
-
-		int[] aylly = new int[8];
-		
-		int xId = xOne;		//获得要检查的起始列
+		int xId = colId;		//获得要检查的起始列
 
 		// The count starts at the number of row matches so that column matches are written after
 		// them in lastNumberArray; the value returned is therefore the running total.
-		int key = lastClickLenth;
+		int key = lastClickLength;
 
-		int rightId_1 = levelDate[btId];
+		int digit = levelDate[btId];
 
 		for(int i=0; i<9; i++)
 		{
-			int rightId_2 = levelDate[xId];
+			int cellDigit = levelDate[xId];
 			
-			if(rightId_2 == rightId_1 && xId != btId)
+			if(cellDigit == digit && xId != btId)
 			{
 				if(addArray)
 				{
-					aylly[key - lastClickLenth] = xId;
-					
 					lastNumberArray[key] = numberArray[xId];
 					
 					lastNumberArray[key].SetFrameColor(1);
@@ -966,22 +946,22 @@ public class Player : MonoBehaviour
 
 		if(achievmentsState[0] == 0 && key == 0)
 		{
-			bool isWrong = true;
+			bool isComplete = true;
 			
-			xId = xOne;
+			xId = colId;
 			
 			for(int i=0; i<9; i++)
 			{
 				if(levelDate[xId] == 0)
 				{
-					isWrong = false;
+					isComplete = false;
 					break;
 				}
 				
 				xId = xId + 9;
 			}
 			
-			if(isWrong)		//当前行 完成
+			if(isComplete)		//当前行 完成
 			{
 				achievmentsState[0] = 1;
 				
@@ -1000,28 +980,26 @@ public class Player : MonoBehaviour
 	}
 
 	//检查第九宫中与第btId按钮所在的重复的按钮
-	public int CheckNineAreaId(int btId , int lastClickLenth , bool addArray)
+	public int CheckNineAreaId(int btId , int lastClickLength , bool addArray)
 	{
-		int yOne = btId / 9;  //行的ID
+		int rowId = btId / 9;  //行的ID
 		
-		int xOne = btId % 9;  //角标
+		int colId = btId % 9;  //角标
 
 		//确定第几个九宫
 		int[] idArray = new int[9];  //所在的九宫的所有的id
 
-		int[] nindAreaLevelDate = new int[4];  //周围四临的按钮数字
-
 		// As in CheckColId, the count carries on from the earlier checks, so the returned value is
 		// the total for row, column and box.
-		int key = lastClickLenth;
+		int key = lastClickLength;
 		
-		if(yOne <= 2)
+		if(rowId <= 2)
 		{
-			if(xOne <= 2)
+			if(colId <= 2)
 			{
 				idArray = nineAreaID_1;
 			}
-			else if(xOne <= 5)
+			else if(colId <= 5)
 			{
 				idArray = nineAreaID_2;
 			}
@@ -1030,13 +1008,13 @@ public class Player : MonoBehaviour
 				idArray =  nineAreaID_3;
 			}
 		}
-		else if(yOne <= 5)
+		else if(rowId <= 5)
 		{
-			if(xOne <= 2)
+			if(colId <= 2)
 			{
 				idArray = nineAreaID_4;  
 			}
-			else if(xOne <= 5)
+			else if(colId <= 5)
 			{
 				idArray = nineAreaID_5; 
 			}
@@ -1047,11 +1025,11 @@ public class Player : MonoBehaviour
 		}
 		else 
 		{
-			if(xOne <= 2)
+			if(colId <= 2)
 			{
 				idArray = nineAreaID_7;  
 			}
-			else if(xOne <= 5)
+			else if(colId <= 5)
 			{
 				idArray = nineAreaID_8; 
 			}
@@ -1062,20 +1040,20 @@ public class Player : MonoBehaviour
 		}
 
 		//把那个行列的按钮排除
-		int leg = 0;
+		int i = 0;
 		int idArrayLength = 0;
 
 		int[] newIdArray = new int[6];
 
 		// Removes the three box cells that share the clicked cell's row, leaving 6 cells, since
 		// the row check already counted them.
-		for(leg=0;leg<9;leg++)
+		for(i=0;i<9;i++)
 		{
-			int cyOne = idArray[leg] / 9;
+			int cellRowId = idArray[i] / 9;
 
-			if(cyOne != yOne)
+			if(cellRowId != rowId)
 			{
-				newIdArray[idArrayLength] = idArray[leg];
+				newIdArray[idArrayLength] = idArray[i];
 
 				idArrayLength ++;
 			}
@@ -1089,13 +1067,13 @@ public class Player : MonoBehaviour
 
 		// Then removes the two that share its column, leaving the 4 box cells that are in neither,
 		// so no cell is counted twice.
-		for(leg=0;leg<6;leg++)
+		for(i=0;i<6;i++)
 		{
-			int cxOne = newIdArray[leg] % 9;
+			int cellColId = newIdArray[i] % 9;
 			
-			if(cxOne != xOne)
+			if(cellColId != colId)
 			{
-				newId_2[idArrayLength] = newIdArray[leg];
+				newId_2[idArrayLength] = newIdArray[i];
 				
 				idArrayLength ++;
 			}
@@ -1103,15 +1081,13 @@ public class Player : MonoBehaviour
 
 		//=============================
 
-		int rightId_1 = levelDate[btId];
+		int digit = levelDate[btId];
 
-		for(leg=0;leg<4;leg++)		//把所在的九宫中除了当前行列按钮以外的按钮  与当前的按钮数相同的查出来
+		for(i=0;i<4;i++)		//把所在的九宫中除了当前行列按钮以外的按钮  与当前的按钮数相同的查出来
 		{
-			int cId = newId_2[leg];
+			int cId = newId_2[i];
 			
-			nindAreaLevelDate[leg] = levelDate[cId];
-
-			if(nindAreaLevelDate[leg] == rightId_1)
+			if(levelDate[cId] == digit)
 			{
 				if(addArray)
 				{
@@ -1128,18 +1104,18 @@ public class Player : MonoBehaviour
 
 		if(achievmentsState[2] == 0 && key == 0)
 		{
-			bool isWrong = true;
+			bool isComplete = true;
 			
-			for(leg=0; leg<9; leg++)
+			for(i=0; i<9; i++)
 			{
-				if(levelDate[idArray[leg]] == 0)
+				if(levelDate[idArray[i]] == 0)
 				{
-					isWrong = false;
+					isComplete = false;
 					break;
 				}
 			}
 
-			if(isWrong)		//当前行 完成
+			if(isComplete)		//当前行 完成
 			{
 
 				achievmentsState[2] = 1;
@@ -1465,7 +1441,7 @@ public class Player : MonoBehaviour
 		
 		//显示的title
 		string mtitle = "Stage ";
-		int cnlevel = 0;
+		int stageLevel = 0;
 
 		string achievName = "COMPLETED_SG_";
 		
@@ -1474,49 +1450,49 @@ public class Player : MonoBehaviour
 		if(cnLevel <= 20)
 		{
 			mtitle += "1-";
-			cnlevel = cnLevel;
+			stageLevel = cnLevel;
 
 			achievName += "1_LV_";
 		}
 		else if(cnLevel <= 40)
 		{
 			mtitle += "2-";
-			cnlevel = cnLevel - 20;
+			stageLevel = cnLevel - 20;
 
 			achievName += "2_LV_";
 		}
 		else if(cnLevel <= 80)
 		{
 			mtitle += "3-";
-			cnlevel = cnLevel - 40;
+			stageLevel = cnLevel - 40;
 
 			achievName += "3_LV_";
 		}
 		else if(cnLevel <= 120)
 		{
 			mtitle += "4-";
-			cnlevel = cnLevel - 80;
+			stageLevel = cnLevel - 80;
 
 			achievName += "4_LV_";
 		}
 		else if(cnLevel <= 180)
 		{
 			mtitle += "5-";
-			cnlevel = cnLevel - 120;
+			stageLevel = cnLevel - 120;
 
 			achievName += "5_LV_";
 		}
 		else 
 		{
 			mtitle += "6-";
-			cnlevel = cnLevel - 180;
+			stageLevel = cnLevel - 180;
 
 			achievName += "6_LV_";
 		}
 		
-		mtitle += cnlevel.ToString();
+		mtitle += stageLevel.ToString();
 		
-		levelNmaeText.Text = mtitle.ToString();
+		levelNmaeText.Text = mtitle;
 		
 		//显示分数
 
@@ -1581,12 +1557,12 @@ public class Player : MonoBehaviour
 
 		//Fiksu的统计
 
-		if(cnlevel < 10)
+		if(stageLevel < 10)
 		{
 			achievName += "0";
 		}
 
-		achievName += cnlevel.ToString();
+		achievName += stageLevel.ToString();
 
 		//在这里启动Fiksu
 
@@ -1736,7 +1712,7 @@ public class Player : MonoBehaviour
 		}
 		//9.在前两难度完成后获得所有（2*40）个三星
 
-		bool isOverFour = true;
+		bool allThreeStars = true;
 
 		// Needs all 40 of levels 1..40 to have exactly 3 stars.
 		if(achievmentsState[9] == 0)				//1-40获得的星星数
@@ -1745,11 +1721,11 @@ public class Player : MonoBehaviour
 			{
 				if(allLevelStar[i] != 3)
 				{
-					isOverFour = false;
+					allThreeStars = false;
 				}
 			}
 
-			if(isOverFour)				//六个关卡前40获得的
+			if(allThreeStars)				//六个关卡前40获得的
 			{
 				achievmentsState[9] = 1;
 				
@@ -1776,19 +1752,19 @@ public class Player : MonoBehaviour
 
 		if(achievmentsState[11] == 0)				//41-120获得的星星数
 		{
-			isOverFour = true;
+			allThreeStars = true;
 
 			// Indexes 40..119 are levels 41..120.
 			for(int i=40 ; i<120; i++)
 			{
 				if(allLevelStar[i] != 3)
 				{
-					isOverFour = false;
+					allThreeStars = false;
 				}
 			}
 			
 			
-			if(isOverFour)
+			if(allThreeStars)
 			{
 				achievmentsState[11] = 1;
 				
@@ -1814,19 +1790,19 @@ public class Player : MonoBehaviour
 
 		if(achievmentsState[13] == 0)				//121-240获得的星星数
 		{
-			isOverFour = true;
+			allThreeStars = true;
 
 			// Indexes 120..239 are levels 121..240.
 			for(int i=120 ; i<240; i++)
 			{
 				if(allLevelStar[i] != 3)
 				{
-					isOverFour = false;
+					allThreeStars = false;
 				}
 			}
 			
 			
-			if(isOverFour)
+			if(allThreeStars)
 			{
 				achievmentsState[13] = 1;
 				
