@@ -41,54 +41,54 @@ public class ChildLevelList : MonoBehaviour
 		gamePool = (GamePool)FindObjectOfType(typeof(GamePool));
 		SetPagesN(0);
 		 yield return new WaitForSeconds(0.1f);
-		SpwanChildLevelList();
+		SpawnChildLevelList();
 	}
 	
-	public virtual void SpwanChildLevelList()
+	public virtual void SpawnChildLevelList()
 	{
 		// startPos is shifted in place for each page, so a second run would misplace tiles;
 		// isSpawn keeps it to one run.
 		if(isSpawn) return;
-		int levelInt;
+		int levelCount;
 		switch(minLevelInt)
 		{
 		case 1:
-			levelInt = 20;
+			levelCount = 20;
 			minTargetX = 0;
 			break;
 		case 21:
-			levelInt = 20;
+			levelCount = 20;
 			minTargetX = 0;
 			break;
 		case 41:
-			levelInt = 40;
+			levelCount = 40;
 			minTargetX = -650;
 			break;
 		case 81:
-			levelInt = 40;
+			levelCount = 40;
 			minTargetX = -650;
 			break;
 		case 121:
-			levelInt = 60;
+			levelCount = 60;
 			minTargetX = -1300;
 			break;
 		case 181:
-			levelInt = 60;
+			levelCount = 60;
 			minTargetX = -1300;
 			break;
 		default:
-			levelInt = 0;
+			levelCount = 0;
 			break;
 		}
-		int[] isStartAry = new int[240];
+		int[] levelStars = new int[240];
 		for(int i = 0;i < 240 ;i ++)
 		{
 			string star = "Star" + (i + 1).ToString();
 			// Star counts for levels 1..240 come from keys Star1..Star240.
-			isStartAry[i] = PlayerPrefs.GetInt(star);
+			levelStars[i] = PlayerPrefs.GetInt(star);
 		}
-		int cnLvInt = PlayerPrefs.GetInt("WinLevel");
-		for(int i =0;i<levelInt;i++)
+		int winLevel = PlayerPrefs.GetInt("WinLevel");
+		for(int i =0;i<levelCount;i++)
 		{				
 			// Every 20 tiles starts a new page: x moves right 650 and y rises 5 rows (750). For
 			// example, tile 21 sits at y 360 + 750 - 5*150 = 360, the same row as tile 1.
@@ -102,30 +102,30 @@ public class ChildLevelList : MonoBehaviour
 			offset.y = startPos.y - i / col * yOffset;
 			offset.z = 1;
 			
-			int cnnn = i + minLevelInt;
+			int level = i + minLevelInt;
 			bool winLv = false;
 			// A level is open once WinLevel is at least one less than it. For example, WinLevel 5
 			// opens levels up to 6.
-			if(cnLvInt >= cnnn - 1) winLv = true;
+			if(winLevel >= level - 1) winLv = true;
 			switch(minLevelInt)
 			{
 			case 1:
-				gamePool.InitializeChildLv_1(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_1(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			case 21:
-				gamePool.InitializeChildLv_2(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_2(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			case 41:
-				gamePool.InitializeChildLv_3(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_3(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			case 81:
-				gamePool.InitializeChildLv_4(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_4(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			case 121:
-				gamePool.InitializeChildLv_5(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_5(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			case 181:
-				gamePool.InitializeChildLv_6(transform,offset,winLv,i + 1,isStartAry[cnnn - 1],minLevelInt + i);
+				gamePool.InitializeChildLv_6(transform,offset,winLv,i + 1,levelStars[level - 1],minLevelInt + i);
 				break;
 			default:
 				break;
@@ -166,12 +166,12 @@ public class ChildLevelList : MonoBehaviour
 					{
 						// A left swipe advances one page, clamped at minTargetX (-650 for two
 						// pages, -1300 for three).
-						targetx -= 650;
+						targetx -= listXOffset;
 						if(targetx < minTargetX) targetx = minTargetX;
 					}
 					else
 					{
-						if(targetx < 0 ) targetx += 650;
+						if(targetx < 0 ) targetx += listXOffset;
 					}
 					// targetx only takes 0, -650 or -1300, so exactly one branch runs.
 					if(targetx == 0) 

@@ -12,8 +12,6 @@ public class ChildLv : MonoBehaviour
 	
 	private int lvInt;
 	
-	private int myMinLv;
-	
 	private GamePool gamePool;
 	
 	public virtual void Start()
@@ -23,36 +21,36 @@ public class ChildLv : MonoBehaviour
 	
 	public virtual void OnEnable()
 	{
-		// lvInt stays 0 until SetTates runs, so enables before setup are skipped.
+		// lvInt stays 0 until SetStates runs, so enables before setup are skipped.
 		if(lvInt == 0) return;
 		int cnLvInt =  PlayerPrefs.GetInt("WinLevel");
 		// Re-reads prefs on each enable so a level won since spawning shows as open. Stars map
-		// linearly (2 stars gives 0.667), unlike the 0.65 and 0.33 steps in SetTates.
+		// linearly (2 stars gives 0.667), unlike the 0.65 and 0.33 steps in SetStates.
 		if(lvInt - 1 > cnLvInt) myUIProgressBar.gameObject.active = false;
 		else
 		{
 			myUIRadioBtn.Text = lvInt.ToString();
 			myUIRadioBtn.controlIsEnabled = true;
 			string star = "Star" + lvInt.ToString();
-			int cnSars =  PlayerPrefs.GetInt(star);
-			myUIProgressBar.Value = cnSars / 3f;
-			Debug.Log("lvInt : " + lvInt + " cnSars : " + cnSars);
+			int cnStars =  PlayerPrefs.GetInt(star);
+			myUIProgressBar.Value = cnStars / 3f;
+			Debug.Log("lvInt : " + lvInt + " cnStars : " + cnStars);
 		}
 	}
 	
 	/// <summary>
-	/// lv is the number shown, lvTime the star count (0-3), and cnLv the absolute level kept as
+	/// lv is the number shown, lvStars the star count (0-3), and cnLv the absolute level kept as
 	/// lvInt.
 	/// </summary>
-	public virtual void SetTates(bool winLv,int lv,int lvTime,int cnLv)
+	public virtual void SetStates(bool winLv,int lv,int lvStars,int cnLv)
 	{
 		lvInt = cnLv;
 		if(winLv)
 		{
 			myUIRadioBtn.Text = lv.ToString();
-			if(lvTime == 3) myUIProgressBar.Value = 1;
-			else if(lvTime == 2) myUIProgressBar.Value = 0.65f;
-			else if(lvTime == 1) myUIProgressBar.Value = 0.33f;
+			if(lvStars == 3) myUIProgressBar.Value = 1;
+			else if(lvStars == 2) myUIProgressBar.Value = 0.65f;
+			else if(lvStars == 1) myUIProgressBar.Value = 0.33f;
 			else myUIProgressBar.Value =0;
 		}
 		else
@@ -62,7 +60,6 @@ public class ChildLv : MonoBehaviour
 			myUIProgressBar.gameObject.active = false;
 			myUIRadioBtn.controlIsEnabled = false;
 		}
-		myMinLv = cnLv;
 	}
 	
 	public virtual void SelectLevel()

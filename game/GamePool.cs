@@ -18,40 +18,40 @@ public class GamePool : MonoBehaviour
 		((MyNumber)bt.GetComponent(typeof(MyNumber))).SetId(id, index, isDefault);
 	}
 
-	public virtual void InitializeChildLv_1(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_1(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(0, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(0, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	public virtual void InitializeChildLv_2(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_2(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(1, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(1, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	public virtual void InitializeChildLv_3(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_3(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(2, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(2, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	public virtual void InitializeChildLv_4(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_4(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(3, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(3, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	public virtual void InitializeChildLv_5(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_5(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(4, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(4, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	public virtual void InitializeChildLv_6(Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	public virtual void InitializeChildLv_6(Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
-		SpawnChildLv(5, parent, position, winLv, lv, lvTime, cnLv);
+		SpawnChildLv(5, parent, position, winLv, lv, lvStars, cnLv);
 	}
 
-	void SpawnChildLv(int set, Transform parent, Vector3 position, bool winLv, int lv, int lvTime, int cnLv)
+	void SpawnChildLv(int set, Transform parent, Vector3 position, bool winLv, int lv, int lvStars, int cnLv)
 	{
 		GameObject tile = Spawn(childLvs[set], parent, position);
-		((ChildLv)tile.GetComponent(typeof(ChildLv))).SetTates(winLv, lv, lvTime, cnLv);
+		((ChildLv)tile.GetComponent(typeof(ChildLv))).SetStates(winLv, lv, lvStars, cnLv);
 	}
 
 	/// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Tapjoy : MonoBehaviour {
 	
 	private System.DateTime oldDate ;
-	private long temp ;
 	
 	void Start () {
 		
@@ -11,8 +10,7 @@ public class Tapjoy : MonoBehaviour {
         
 		if(PlayerPrefs.GetString("lastDate").Length > 0)
         {
-        	temp = System.Convert.ToInt64(PlayerPrefs.GetString("lastDate"));
-			oldDate = System.DateTime.FromBinary(temp);
+			oldDate = System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("lastDate")));
 
 			System.TimeSpan tspan = currentDate.Subtract(oldDate);  //subtract dates
 		

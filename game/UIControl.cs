@@ -142,19 +142,19 @@ public virtual void HideGames () {
         myAnim.StartTransition(UIPanelManager.SHOW_MODE.HIDE_IMMEDIATELY);
         NotificationCenter.DefaultCenter().PostNotification (this, "RedisplayLv");
         NotificationCenter.DefaultCenter().PostNotification (this, "SetSetting");
-        int resu = PlayerPrefs.GetInt("UnlockNow");
+        int unlockNow = PlayerPrefs.GetInt("UnlockNow");
         // An UnlockNow value of 0, also the default when the key was never saved, closes ads.
-        if(resu==0)
+        if(unlockNow==0)
         {
               Muneris.CloseAds();
         }
         ExitUI.cnMyGameStates=2;
 }
 public virtual void NextLevelBt () {
-	int zz=PlayerPrefs.GetInt("CnLevel");         
+	int cnLevel=PlayerPrefs.GetInt("CnLevel");         
         // Only level 20 is gated: without UnlockNow the shop is shown instead of NextLevel, so the
         // win panel, which closes on NextLevel, stays open.
-        if(zz==20)
+        if(cnLevel==20)
         {
         	if(PlayerPrefs.GetInt("UnlockNow") ==0 )
 		   {
