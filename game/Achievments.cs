@@ -19,7 +19,6 @@ public partial class Achievments : MonoBehaviour
 	/// One marker per achievement (14 entries), shown only while that achievement's state is 1.
 	/// </summary>
 	public GameObject[] newLog;
-	private int newLogIndex;
 	
 	public AudioSource menu_buttons;
 	
@@ -55,7 +54,6 @@ public partial class Achievments : MonoBehaviour
 		menu_buttons.volume = Setting.effectsVolume;
 		if(Setting.effectsVolume > 0 && menu_buttons) menu_buttons.Play();		
 		
-		newLogIndex = PlayerPrefs.GetInt("NewLogIndex");
 		int[] achieveState = PlayerPrefsX.GetIntArray("AchievmentsState",0,14);
 		int btNum = 0;
 		// State 0 shows the locked button and hides the marker. Any nonzero state shows the earned

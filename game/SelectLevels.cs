@@ -6,13 +6,7 @@ public class SelectLevels : MonoBehaviour
 {
     public Transform tr;
 
-    private Transform myTr;
-
     private float targetx;
-
-    private float spacing;
-
-    private int lvInt;
 
     private Vector2 lastPos;
 
@@ -26,16 +20,9 @@ public class SelectLevels : MonoBehaviour
 
     public GameObject shopBtn;
 
-    public SelectLevels()
-    {
-        this.spacing = 4.2f;
-        this.lvInt = 6;
-    }
-
     public virtual void Start()
     {
         this.mainLevel.SetActiveRecursively(false);
-        this.tr = this.tr.transform;
         NotificationCenter.DefaultCenter().AddObserver(this, "ShowManiLevel");
         NotificationCenter.DefaultCenter().AddObserver(this, "BackManiLevel");
     }
